@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CubeSpawner : MonoBehaviour {
+	public GameObject cube;
+	public Vector3 spawnPosition;
+	public float timer;
+	public float respawn;
+	public CubeSpawner() {
+		respawn = 5f;
+	}
+	public virtual void spawn() {
+		var wall = 	(GameObject) Instantiate(cube, spawnPosition, Quaternion.identity);
+	}
+	
+	public virtual new void Start() {
+	}
+	
+	public virtual new void Update() {
+		timer += Time.deltaTime;
+		if (timer > respawn) {
+			spawn();
+			timer = 0;
+			respawn = Random.Range(12, 20) / 10f;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class IdleBehaviour : MonoBehaviour {
+
+	public void Start() {
+	}
+	
+	public void Update() {
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NightPoint : MonoBehaviour {
+	public GameObject obj;
+	
+	public virtual new void OnTriggerEnter(Collider other) {
+		if (other.attachedRigidbody && other.name == "Sphere") {
+			Debug.Log("point");
+			Destroy(obj);
+			DayNightCycle dayNight = (DayNightCycle) GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle));
+			dayNight.nvBattery = dayNight.nvBattery + 10;
+            if((GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle))as DayNightCycle).nvBattery > 100) {
+            	(GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle))as DayNightCycle).nvBattery = 100;
+            }
+		}
+	}
+}

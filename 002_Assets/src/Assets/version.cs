@@ -1,0 +1,11 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class version : MonoBehaviour {
+	public Text VersionText;
+	public virtual new void Start() {
+		VersionText.text = (RuntimeServices.op_Addition("v", Application.version));
+	}
+}
