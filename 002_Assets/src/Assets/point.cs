@@ -26,6 +26,12 @@ public class point : MonoBehaviour {
 		}
 	}
 	
+	public virtual void SaveScore() {
+		if (Score > PlayerPrefs.GetInt("HighScore")) {
+			PlayerPrefs.SetInt("HighScore", Score);
+		}
+	}
+	
 	public virtual new void End() {
 		points1.text = (RuntimeServices.op_Addition("Points: ", Score));
 		points.enabled = false;

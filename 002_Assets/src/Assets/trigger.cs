@@ -12,7 +12,7 @@ public class trigger : MonoBehaviour {
 			cube.isTrigger = false;
 			Time.timeScale = 0.5f;
 			(GameObject.Find("Player").GetComponent(typeof(controll))as controll).alive = false;
-			(GameObject.Find("points").GetComponent(typeof(point))as point).Score();
+			(GameObject.Find("points").GetComponent(typeof(point))as point).SaveScore();
 			(GameObject.Find("points").GetComponent(typeof(point))as point).End();
 			(GameObject.Find("crash").GetComponent(typeof(AudioSource))as AudioSource).Play();
 			(GameObject.Find("Player").GetComponent(typeof(AudioSource))as AudioSource).Stop();
