@@ -69,7 +69,7 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component {
-		Material own;
+		Material own; // as in Unity, each renderer's material is its own copy
 		public Material material { get => own; set => own = new Material(value); }
 	}
 
@@ -131,7 +131,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		public static System.Random source = new System.Random();
+		static System.Random source = new System.Random();
 		public static int Range(int min, int max) => source.Next(min, max);
 	}
 
