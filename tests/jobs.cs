@@ -14,7 +14,7 @@ public class jobs {
 		return line;
 	}
 
-	static void drop<T>() => Object.Instantiate(get<spawnPoint>("pickUpSpawner").spawnPoints.First(p => p.GetComponent(typeof(T))), new Vector3(), Quaternion.identity);
+	static GameObject drop<T>() => (GameObject) Object.Instantiate(get<spawnPoint>("pickUpSpawner").spawnPoints.First(p => p.GetComponent(typeof(T))), new Vector3(), Quaternion.identity);
 
 	[Fact]
 	public void splash_loads_menu_after_two_seconds() {
@@ -130,9 +130,9 @@ public class jobs {
 		var speed = get<speedUp>("EventSystem");
 		Assert.Equal(1.2, speed.speed, 0.001);
 		var before = speed.speed;
-		drop<speedPoint>();
+		var pickUp = drop<speedPoint>();
 		host.run("hit Sphere speedPoint(Clone)");
-		Assert.Null(GameObject.Find("speedPoint(Clone)"));
+		Assert.DoesNotContain(pickUp, Engine.objects);
 		Assert.Equal(before - (before - 1) / 3 + host.step / 50, speed.speed, 0.0001);
 	}
 
