@@ -13,10 +13,10 @@ public class CubeSpawner : MonoBehaviour {
 		var wall = 	(GameObject) Instantiate(cube, spawnPosition, Quaternion.identity);
 	}
 	
-	public virtual new void Start() {
+	public virtual void Start() {
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		timer += Time.deltaTime;
 		if (timer > respawn) {
 			spawn();

@@ -21,11 +21,11 @@ public class DayNightCycle : MonoBehaviour {
 	public Material normal;
 	public Material glow;
 	public float lerp;
-	public virtual new void Start() {
+	public virtual void Start() {
 		(player.GetComponent(typeof(Renderer))as Renderer).material = normal;
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		nvText.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition("Night vision: ", Mathf.RoundToInt(nvBattery).ToString()), "%"));
 		time += Time.deltaTime;
 		if (time >= 45 && time <= 80) {

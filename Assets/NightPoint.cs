@@ -4,7 +4,7 @@ using UnityEngine;
 public class NightPoint : MonoBehaviour {
 	public GameObject obj;
 	
-	public virtual new void OnTriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		if (other.attachedRigidbody && other.name == "Sphere") {
 			Debug.Log("point");
 			Destroy(obj);

@@ -9,11 +9,11 @@ public class Points : MonoBehaviour {
 	public Points() {
 		alive = true;
 	}
-	public virtual new void Start() {
+	public virtual void Start() {
 		pointText = GameObject.Find("points");
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		if (alive) {
 			points = (int) Time.time;
 		}

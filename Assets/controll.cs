@@ -17,12 +17,12 @@ public class controll : MonoBehaviour {
 		rotationSpeed = 100;
 		alive = true;
 	}
-	public virtual new void Start() {
+	public virtual void Start() {
 		Time.timeScale = 1;
 		(GameObject.Find("points").GetComponent(typeof(point))as point).Score = 0;
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		ugrik.text = (RuntimeServices.op_Addition("Air jump: ", doubleJump));
         for (int i = 0; i < Input.touches.Length; i++)
         {

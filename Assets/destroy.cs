@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public class destroy : MonoBehaviour {
 
-	public virtual new void OnTriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		if (other.attachedRigidbody) {
 			if (other.tag == "box" || other.tag == "point") {
 				Debug.Log(RuntimeServices.op_Addition("destroy: ", other.name));

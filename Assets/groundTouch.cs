@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class groundTouch : MonoBehaviour {
-	public virtual new void OnTriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		if (other.attachedRigidbody && other.name == "Sphere") {
 			Debug.Log("touch");
 			(GameObject.Find("Player").GetComponent(typeof(controll))as controll).isFall = false;

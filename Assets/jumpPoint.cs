@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class jumpPoint : MonoBehaviour {
 	public GameObject obj;
-	public virtual new void OnTriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		if (other.attachedRigidbody && other.name == "Sphere") {
 			Debug.Log("point");
 			Destroy(obj);

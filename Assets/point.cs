@@ -14,12 +14,12 @@ public class point : MonoBehaviour {
 	public bool playerAlive;
 	public GameObject saver;
 	public Vector3 spawn;
-	public virtual new void Start() {
+	public virtual void Start() {
 		Score = 0;
 		best.text = (RuntimeServices.op_Addition("Best: ", PlayerPrefs.GetInt("HighScore").ToString())); 
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		if ((GameObject.Find("Player").GetComponent(typeof(controll))as controll).alive) {
 			Score = (int) (Time.timeSinceLevelLoad * 10);
 			points.text = (Score + "");
@@ -32,7 +32,7 @@ public class point : MonoBehaviour {
 		}
 	}
 	
-	public virtual new void End() {
+	public virtual void End() {
 		points1.text = (RuntimeServices.op_Addition("Points: ", Score));
 		points.enabled = false;
 		best.enabled = false;

@@ -7,11 +7,11 @@ public class scroll : MonoBehaviour {
 	public scroll() {
 		scrollSpeed = 0.5f;
 	}
-	public virtual new void Start() {
+	public virtual void Start() {
 		obj = GetComponent<Renderer>();
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		var offset = Time.timeSinceLevelLoad * scrollSpeed;
 		obj.material.mainTextureOffset = (new Vector2(offset * (GameObject.Find("EventSystem").GetComponent(typeof(speedUp))as speedUp).speed2, 0));
 	}

@@ -7,11 +7,11 @@ public class scroll2 : MonoBehaviour {
 	public scroll2() {
 		scrollSpeed = 0.5f;
 	}
-	public virtual new void Start() {
+	public virtual void Start() {
 		obj = GetComponent<Renderer>();
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		var offset = Time.time * scrollSpeed;
 		obj.material.mainTextureOffset = (new Vector2(offset, 0));
 	}

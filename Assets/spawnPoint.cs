@@ -18,11 +18,11 @@ public class spawnPoint : MonoBehaviour {
 		var wall = 	(GameObject) Instantiate(spawnPoints[index], spawnPosition, Quaternion.identity);
 	}
 	
-	public virtual new void Start() {
+	public virtual void Start() {
 		respawn = Random.Range(10, maxTime);
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		timer += Time.deltaTime;
 		if (timer > respawn) {
 			spawn();

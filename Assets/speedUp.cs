@@ -9,11 +9,11 @@ public class speedUp : MonoBehaviour {
 		speed = 1f;
 		speed2 = 1f;
 	}
-	public virtual new void Start() {
+	public virtual void Start() {
 		speed = 1;
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		speed += Time.deltaTime / 50f;
 		speed2 = speed + Time.deltaTime / 50f;
 	}

@@ -10,7 +10,7 @@ public class test : MonoBehaviour {
 		level = 1;
 	}
 	
-	public virtual new void Update() {
+	public virtual void Update() {
 		obj.velocity = (new Vector3(speed * level * -1 * (GameObject.Find("EventSystem").GetComponent(typeof(speedUp))as speedUp).speed, obj.velocity.y, obj.velocity.z));
 	}
 }

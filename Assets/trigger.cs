@@ -5,7 +5,7 @@ public class trigger : MonoBehaviour {
 	public GameObject player;
 	public Collider cube;
 
-	public virtual new void OnTriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		if (other.attachedRigidbody && other.name == "Sphere") {
 			Debug.Log("die");
 			cube.attachedRigidbody.useGravity = true;

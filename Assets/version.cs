@@ -5,7 +5,7 @@ using UnityEngine.UI;
 [System.Serializable]
 public class version : MonoBehaviour {
 	public Text VersionText;
-	public virtual new void Start() {
+	public virtual void Start() {
 		VersionText.text = (RuntimeServices.op_Addition("v", Application.version));
 	}
 }
