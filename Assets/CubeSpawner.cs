@@ -10,7 +10,7 @@ public class CubeSpawner : MonoBehaviour {
 		respawn = 5f;
 	}
 	public virtual void spawn() {
-		var wall = 	(GameObject) Instantiate(cube, spawnPosition, Quaternion.identity);
+		Instantiate(cube, spawnPosition, Quaternion.identity);
 	}
 	
 	public virtual void Start() {

@@ -44,12 +44,11 @@ public class controll : MonoBehaviour {
 	}
 	
 	public virtual void jump() {
-		var flag = true;
 		if (!isFall && (GameObject.Find("Player").GetComponent(typeof(controll))as controll).alive || doubleJump > 0 && (GameObject.Find("Player").GetComponent(typeof(controll))as controll).alive) {
 			obj.velocity = (new Vector3(obj.velocity.x, jumpHeight, obj.velocity.z));
 			(GameObject.Find("wind").GetComponent(typeof(AudioSource))as AudioSource).Play();
 			Debug.Log(isFall);
-			if (isFall == flag && doubleJump > 0) {
+			if (isFall && doubleJump > 0) {
 				doubleJump--;
 			}
 			isFall = true;

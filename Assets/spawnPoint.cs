@@ -15,7 +15,7 @@ public class spawnPoint : MonoBehaviour {
 	}
 	public virtual void spawn() {
 		index = Random.Range(0, spawnPoints.Length);
-		var wall = 	(GameObject) Instantiate(spawnPoints[index], spawnPosition, Quaternion.identity);
+		Instantiate(spawnPoints[index], spawnPosition, Quaternion.identity);
 	}
 	
 	public virtual void Start() {
