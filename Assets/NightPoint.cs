@@ -10,8 +10,8 @@ public class NightPoint : MonoBehaviour {
 			Destroy(obj);
 			DayNightCycle dayNight = (DayNightCycle) GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle));
 			dayNight.nvBattery = dayNight.nvBattery + 10;
-            if((GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle))as DayNightCycle).nvBattery > 100) {
-            	(GameObject.Find("Directional light").GetComponent(typeof(DayNightCycle))as DayNightCycle).nvBattery = 100;
+            if(dayNight.nvBattery > 100) {
+            	dayNight.nvBattery = 100;
             }
 		}
 	}
