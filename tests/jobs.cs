@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of ../shared/JOBS.md, played through example/ as a player types them. The engine's state is static:
+// What the game does, played through example/ as a player types it. The engine's state is static:
 // one class, so xunit runs these one at a time.
 public class jobs {
 	static T get<T>(string name) where T : Component => (T) GameObject.Find(name).GetComponent(typeof(T));
